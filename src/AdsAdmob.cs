@@ -79,8 +79,8 @@ public class AdsAdmob : MonoBehaviour
     private void Awake()
     {
         Instance = this;
-        BannerId = bannerUnitId.android;
-        InterstitialId = interstitialUnitId.android;
+        BannerId = Application.platform == RuntimePlatform.IPhonePlayer ? bannerUnitId.ios : bannerUnitId.android;
+        InterstitialId = Application.platform == RuntimePlatform.IPhonePlayer ? interstitialUnitId.ios : interstitialUnitId.android;
         DontDestroyOnLoad(gameObject);
     }
     // Real Ad Size

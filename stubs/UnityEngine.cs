@@ -80,8 +80,16 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork
     }
 
+    public enum RuntimePlatform
+    {
+        Android,
+        IPhonePlayer
+    }
+
     public static class Application
     {
+        // The device is an Android one unless a test or a run says otherwise
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         // Online unless a test or a run puts the device offline
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
     }

@@ -16,8 +16,8 @@ public class AdsAdmobTests
         GameObject gameObject = new GameObject();
         gameObject.SetActive(false);
         AdsAdmob admob = gameObject.AddComponent<AdsAdmob>();
-        admob.bannerUnitId = new BannerUnitId { android = "banner-id" };
-        admob.interstitialUnitId = new InterstitialUnitId { android = interstitialId };
+        admob.bannerUnitId = new BannerUnitId { android = "banner-id", ios = "ios-banner-id" };
+        admob.interstitialUnitId = new InterstitialUnitId { android = interstitialId, ios = "ios-interstitial-id" };
         // No time-out, so that one test's request does not hold back the next test's
         admob.requestTimeOut = 0f;
         gameObject.SetActive(true);
@@ -25,12 +25,17 @@ public class AdsAdmobTests
     }
 
     [Fact]
-    public void AwakeTakesTheInstanceAndTheAndroidIds()
+    public void AwakeTakesTheInstanceAndThePlatformsIds()
     {
         AdsAdmob admob = StartAds();
         Assert.Same(admob, AdsAdmob.Instance);
         Assert.Equal("banner-id", AdsAdmob.BannerId);
         Assert.Equal("interstitial-id", AdsAdmob.InterstitialId);
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        StartAds();
+        Application.platform = RuntimePlatform.Android;
+        Assert.Equal("ios-banner-id", AdsAdmob.BannerId);
+        Assert.Equal("ios-interstitial-id", AdsAdmob.InterstitialId);
     }
 
     [Fact]
