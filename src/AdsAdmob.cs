@@ -197,6 +197,9 @@ public class AdsAdmob : MonoBehaviour
         if (_interstitial != null)
         {
             _interstitial.Destroy();
+            AdsInterstitialHandler.RemoveHander(_interstitial);
+            Interstitial = null;
+            isInterstitialLoading = false;
         }
     }
 

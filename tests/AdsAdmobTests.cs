@@ -88,6 +88,7 @@ public class AdsAdmobTests
         Assert.True(interstitial.IsLoaded());
         AdsAdmob.DestroyInterstitial();
         Assert.False(interstitial.IsLoaded());
+        Assert.NotSame(interstitial, AdsAdmob.Interstitial);
     }
 
     [Fact]
