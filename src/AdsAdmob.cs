@@ -174,6 +174,10 @@ public class AdsAdmob : MonoBehaviour
         if (Time.realtimeSinceStartup < _timeLoadingInterstitial || isInterstitialLoading 
             || Interstitial.IsLoaded())
         {
+            if (isShowWhenAvailable && Interstitial.IsLoaded())
+            {
+                ShowInterstitial();
+            }
             return;
         }
         if (HasConnection)
